@@ -21,6 +21,13 @@ public class StartTests : EngineTest
         return t.GetComponent<Text>().text;
     }
 
+    private static void AssertTexts(GameObject window, string title, string message, string button)
+    {
+        Assert.Equal(title, TextOf(window, "CheckNetWindow_et_title"));
+        Assert.Equal(message, TextOf(window, "CheckNetWindow_g_text", "et_text"));
+        Assert.Equal(button, TextOf(window, "CheckNetWindow_Group_Btn_L_b_hyper_01", "ebtn", "et_text"));
+    }
+
     private static Button Retry(GameObject window)
     {
         return window.transform.FindChild("CheckNetWindow_Win_Comm_Msg").FindChild("CheckNetWindow_Group_Btn_L_b_hyper_01").FindChild("ebtn").GetComponent<Button>();
@@ -33,9 +40,7 @@ public class StartTests : EngineTest
         StartGame();
 
         GameObject window = Windows().Single();
-        Assert.Equal("网络异常", TextOf(window, "CheckNetWindow_et_title"));
-        Assert.Equal("连接失败，请检查网络后重试。", TextOf(window, "CheckNetWindow_g_text", "et_text"));
-        Assert.Equal("重试", TextOf(window, "CheckNetWindow_Group_Btn_L_b_hyper_01", "ebtn", "et_text"));
+        AssertTexts(window, "网络异常", "连接失败，请检查网络后重试。", "重试");
         Assert.Null(GameObject.Find("CheckNetWindow_Group_Btn_L_b_hyper_02"));
         Assert.Empty(LogLines());
 
@@ -62,9 +67,7 @@ public class StartTests : EngineTest
         StartGame();
 
         GameObject window = Windows().Single();
-        Assert.Equal("network anomaly", TextOf(window, "CheckNetWindow_et_title"));
-        Assert.Equal("The connection failed. Please check the network and try again.", TextOf(window, "CheckNetWindow_g_text", "et_text"));
-        Assert.Equal("Retry", TextOf(window, "CheckNetWindow_Group_Btn_L_b_hyper_01", "ebtn", "et_text"));
+        AssertTexts(window, "network anomaly", "The connection failed. Please check the network and try again.", "Retry");
     }
 
     [Fact]
