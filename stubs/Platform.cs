@@ -26,7 +26,6 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        WindowsEditor,
         Android,
         IPhonePlayer
     }
