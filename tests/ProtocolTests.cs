@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using CsIO;
 using CsNet;
 using Xunit;
@@ -60,5 +63,29 @@ public class ProtocolTests
         queue.Enqueue("d");
         queue.Clear();
         Assert.True(queue.IsEmpty());
+    }
+
+    [Fact]
+    public void QueueHandsEachItemOverOnceWhileTwoThreadsEnqueue()
+    {
+        const int each = 1000000;
+        LockFreeQueue<int> queue = new LockFreeQueue<int>(2 * each);
+        for (int p = 0; p < 2; p++)
+        {
+            int first = 1 + p * each;
+            new Thread(() => { for (int i = first; i < first + each; i++) queue.Enqueue(i); }) { IsBackground = true }.Start();
+        }
+        List<int> received = new List<int>();
+        Stopwatch watch = Stopwatch.StartNew();
+        while (received.Count < 2 * each && watch.Elapsed < TimeSpan.FromSeconds(10))
+        {
+            int item = queue.Dequeue();
+            if (item != 0)
+            {
+                received.Add(item);
+            }
+        }
+        received.Sort();
+        Assert.Equal(Enumerable.Range(1, 2 * each), received);
     }
 }

@@ -150,5 +150,10 @@ public class SceneEventTests : EngineTest
 
         Assert.Equal(restore ? "original" : "shader/particle/particlezwriteon", materials[1].shader.name);
         Assert.Equal(restore ? 1 : 0.5f, materials.Select(m => m.GetFloat("_Alpha")).Distinct().Single());
+
+        RT_ReplaceShader noTarget = actor.AddComponent<RT_ReplaceShader>();
+        noTarget.IsRestore = restore;
+        noTarget.FireEvent();
+        noTarget.EndEvent();
     }
 }

@@ -2,6 +2,7 @@ using System.Threading;
 
 /// <summary>
 /// Ring buffer over a fixed array; head and tail only grow, and slots are taken modulo capacity.
+/// Enqueue, Dequeue and Clear hold a lock on the array, so producer and consumer threads can share it.
 /// </summary>
 public class LockFreeQueue<T>
 {
@@ -38,7 +39,10 @@ public class LockFreeQueue<T>
 
     public void Clear()
     {
-        head = tail = 0;
+        lock (items)
+        {
+            head = tail = 0;
+        }
     }
 
     private bool IsFull()
@@ -49,28 +53,34 @@ public class LockFreeQueue<T>
 
     public void Enqueue(T item)
     {
-        // Blocks, polling every millisecond, until a Dequeue frees a slot.
-        while(IsFull())
+        lock (items)
         {
-            Thread.Sleep(1);
-        }
+            // Blocks, polling every millisecond with the lock let go, until a Dequeue frees a slot.
+            while(IsFull())
+            {
+                Monitor.Wait(items, 1);
+            }
 
-        // E.g. with capacity 64, tail 70 writes slot 6.
-        int newtail = tail % capacity;
-        items[newtail] = item;
-        tail++;
+            // E.g. with capacity 64, tail 70 writes slot 6.
+            int newtail = tail % capacity;
+            items[newtail] = item;
+            tail++;
+        }
     }
 
     public T Dequeue()
     {
-        // An empty queue returns default(T), which cannot be told apart from a stored default.
-        if (IsEmpty())
+        lock (items)
         {
-            return default(T);
+            // An empty queue returns default(T), which cannot be told apart from a stored default.
+            if (IsEmpty())
+            {
+                return default(T);
+            }
+            int newhead = head % capacity;
+            T t = items[newhead];
+            head++;
+            return t;
         }
-        int newhead = head % capacity;
-        T t = items[newhead];
-        head++;
-        return t;
     }
 }

@@ -55,7 +55,7 @@ public class RT_ReplaceShader : USEventBase
 
     public override void EndEvent()
     {
-        if (!IsRestore)
+        if (!IsRestore || AffectedObject == null)
             return;
 
         SkinnedMeshRenderer[] meshs = AffectedObject.GetComponentsInChildren<SkinnedMeshRenderer>();
