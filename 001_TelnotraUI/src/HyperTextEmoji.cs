@@ -17,7 +17,7 @@ namespace Telnotra.UI
         private bool m_IsShow = false;
         private int m_CurIndex = 0;
         private float m_Delta = 0;
-        private bool m_Flag = false;
+        private bool m_IsTransparent = false;
         private float m_Width = 10;
         private float m_Height = 10;
 
@@ -98,7 +98,7 @@ namespace Telnotra.UI
             // The image stays transparent until the first sprite is assigned in Update, so no
             // stale sprite flashes.
             this.m_Image.color = Color.clear;
-            this.m_Flag = true;
+            this.m_IsTransparent = true;
             this.m_Image.enabled = m_IsShow;
         }
 
@@ -127,13 +127,13 @@ namespace Telnotra.UI
             if (m_SpriteList != null && m_SpriteList.Length > 0 && m_Image != null && m_Fps > 0)
             {
                 m_Delta += Time.deltaTime;
-                var o = 1f / m_Fps;
-                if (o < m_Delta)
+                var period = 1f / m_Fps;
+                if (period < m_Delta)
                 {
                     // Subtracting one period rather than zeroing keeps the leftover time, so the
                     // rate holds steady: at 5 fps the period is 0.2 s, and a delta of 0.25
                     // advances one frame and leaves 0.05. At most one frame advances per Update.
-                    m_Delta = o > 0 ? m_Delta - o : 0;
+                    m_Delta = period > 0 ? m_Delta - period : 0;
                     // The index is advanced before assignment, so the first frame shown is index
                     // 1, and index 0 appears only after a wrap.
                     if (++m_CurIndex >= m_SpriteList.Length)
@@ -146,9 +146,9 @@ namespace Telnotra.UI
                     if (m_SpriteList[m_CurIndex])
                     {
                         m_Image.sprite = m_SpriteList[m_CurIndex];
-                        if (m_Flag)
+                        if (m_IsTransparent)
                         {
-                            m_Flag = false;
+                            m_IsTransparent = false;
                             m_Image.color = Color.white;
                         }
                     }
