@@ -66,8 +66,8 @@ public class CheckNetView{
         //信息内容
         GameObject textGo = GameObject.Find("g_text");
         textGo.name = "CheckNetWindow_g_text";
-        Text btnText = textGo.transform.FindChild("et_text").GetComponent<Text>();
-        btnText.text = tip_info;
+        Text infoText = textGo.transform.FindChild("et_text").GetComponent<Text>();
+        infoText.text = tip_info;
 
         //标题
         GameObject titleGo = GameObject.Find("et_title");
@@ -83,8 +83,8 @@ public class CheckNetView{
     public static void btnCallback() {
         // While still offline, the click does nothing and the window stays open.
         if (Application.internetReachability != NetworkReachability.NotReachable) {
-            GameObject pro = GameObject.Find("GameMain");
-            GameMain main = pro.GetComponent<GameMain>();
+            GameObject gameMainGo = GameObject.Find("GameMain");
+            GameMain main = gameMainGo.GetComponent<GameMain>();
             GameObject.Destroy(CheckNetWindow);
 
             main.ReInit();
@@ -93,6 +93,4 @@ public class CheckNetView{
         }
 
     }
-
-    private static UnityAction pm;
 }

@@ -413,14 +413,12 @@ public class PlatformAdapter : MonoBehaviour {
 	/// </summary>
 	public static void GATASendEvent(string eventName, string paramStr)
 	{
-		string eventStr = eventName;
-		
 		if(paramStr == null || paramStr == string.Empty)
 		{
 			return;
 		}
 		
-		GetMainActivity().Call( "GATASetEventWithHashStr", eventStr, paramStr );
+		GetMainActivity().Call( "GATASetEventWithHashStr", eventName, paramStr );
 	}
 	
 	
