@@ -19,10 +19,10 @@ public class RT_ChangeTargetAlpha : USEventBase
         {
             // Adds a new component on every fire; it starts the fade to TargetAlpha over
             // AlphaDuration seconds.
-            RTATools_ModifyMaterialsAlpha shader = affectedObj.AddComponent<RTATools_ModifyMaterialsAlpha>();
-            if (shader != null)
+            RTATools_ModifyMaterialsAlpha modifier = affectedObj.AddComponent<RTATools_ModifyMaterialsAlpha>();
+            if (modifier != null)
             {
-                shader.DoModify(TargetAlpha, AlphaDuration);
+                modifier.DoModify(TargetAlpha, AlphaDuration);
             }
         }
     }

@@ -71,8 +71,7 @@ public class RT_ReplaceShader : USEventBase
                 // Looks up the shader by the same key used on fire, then resets _Alpha to fully
                 // opaque.
                 materials[i].shader = shaderMap[materials[i].ToString()];
-                bool pro = materials[i].HasProperty("_Alpha");
-                if (pro)
+                if (materials[i].HasProperty("_Alpha"))
                 {
                     materials[i].SetFloat("_Alpha", 1);
                 }
@@ -101,8 +100,7 @@ public class RT_ReplaceShader : USEventBase
             Material[] materials = meshs[m].materials;
             for (int i = 0; i < materials.Length; i++)
             {
-                bool pro = materials[i].HasProperty("_Alpha");
-                if (pro)
+                if (materials[i].HasProperty("_Alpha"))
                 {
                     materials[i].SetFloat("_Alpha", alpha);
                 }

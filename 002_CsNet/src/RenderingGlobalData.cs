@@ -9,8 +9,8 @@ public class RenderingGlobalData : MonoBehaviour {
 	/// e.g. 16000 gives -4000.
 	/// </summary>
 	void Update () {
-		var t = (double)Time.timeSinceLevelLoad / 20.0d;
-		var t1 = (double)Time.timeSinceLevelLoad;
+		var t = Time.timeSinceLevelLoad / 20.0d;
+		var t1 = Time.timeSinceLevelLoad;
 		var t2 = Time.timeSinceLevelLoad * 2;
 		var t3 = Time.timeSinceLevelLoad * 3;
 		
