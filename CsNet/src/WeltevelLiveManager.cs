@@ -8,20 +8,17 @@ public class WeltevelLiveManager : MonoBehaviour
 {
     public void ExecuteAndroidCpu()
     {
-        var javaClass = GetMainActivity();
-        javaClass.Call("GetCPUType");
+        GetMainActivity().Call("GetCPUType");
     }
 
     public void ExecuteLiveInit(string token, bool isDebug)
     {
-        var javaClass = GetMainActivity();
-        javaClass.Call("InitWeltevelLive", token, isDebug);
+        GetMainActivity().Call("InitWeltevelLive", token, isDebug);
     }
 
     public void ExecuteLiveAction(int opType)
     {
-        var javaClass = GetMainActivity();
-        javaClass.Call("ExecuteLiveAction", opType);
+        GetMainActivity().Call("ExecuteLiveAction", opType);
     }
 
     /// <summary>
@@ -29,8 +26,7 @@ public class WeltevelLiveManager : MonoBehaviour
     /// </summary>
     public void ExeWeltevelLiveFrame(float heightPer, float viewPer, float rightPix, float margin)
     {
-        var javaClass = GetMainActivity();
-        javaClass.Call("ExeWeltevelLiveFrame", heightPer, viewPer, rightPix);
+        GetMainActivity().Call("ExeWeltevelLiveFrame", heightPer, viewPer, rightPix);
     }
 
     /// <summary>
@@ -38,8 +34,7 @@ public class WeltevelLiveManager : MonoBehaviour
     /// </summary>
     public void CheckLiveFrame(float percent, float heightPer, float viewPer, float rightPix, float margin)
     {
-        var javaClass = GetMainActivity();
-        javaClass.Call("CheckLiveFrame", percent, heightPer, viewPer, rightPix);
+        GetMainActivity().Call("CheckLiveFrame", percent, heightPer, viewPer, rightPix);
     }
 
     public void ExeWeltevelSetScale(bool isScale)
@@ -48,8 +43,7 @@ public class WeltevelLiveManager : MonoBehaviour
 
     public void SetLiveRegion(int region)
     {
-        var javaClass = GetMainActivity();
-        javaClass.Call("SetRegion", region);
+        GetMainActivity().Call("SetRegion", region);
     }
 
     /// <summary>
